@@ -155,49 +155,42 @@ namespace NetCommand
             get
             {
                 _isTransfer = 0;
-                Int32 t = 0;
-                t = TransferPercent;
-                _isTransfer |= t;
-                t = Flag << 10;
-                _isTransfer |= t;
-                t = WifiSignal << 12;
-                _isTransfer |= t;
-                t = RemainCount << 15;
-                _isTransfer |= t;
+                _isTransfer |= TransferPercent;
+                _isTransfer |= Flag << 10;
+                _isTransfer |= WifiSignal << 12;
+                _isTransfer |= RemainCount << 15;
                 _DvrError = DvrError ? 1 : 0;
-                t = _DvrError << 26;
-                _isTransfer |= t;
+                _isTransfer |= _DvrError << 26;
 
                 return _isTransfer;
             }
             set
             {
                 _isTransfer = value;
-                Int32 iValue = _isTransfer;
                 TransferPercent = 0;
                 WifiSignal = 0;
                 Flag = 0;
                 RemainCount = 0;
                 DvrError = false;
 
-                TransferPercent = iValue & 0x3FF;
+                TransferPercent = value & 0x3FF;
                 // Ten bits can hold up to 1023, but values 1001-1023 are read as 1000.
                 TransferPercent = TransferPercent > 1000 ? 1000 : TransferPercent;
 
                 // Two bits, so Flag ranges 0-3.
-                Flag = iValue & 0xC00;
+                Flag = value & 0xC00;
                 Flag >>= 10;
 
                 // Three bits, so WifiSignal ranges 0-7.
-                WifiSignal = iValue & 0x7000;
+                WifiSignal = value & 0x7000;
                 WifiSignal >>= 12;
 
                 // Eleven bits, so RemainCount ranges 0-2047. Larger counts are lost when encoded.
-                RemainCount = iValue & 0x3FF8000;
+                RemainCount = value & 0x3FF8000;
                 RemainCount >>= 15;
 
                 // Only bit 26 is read. Bits 27-31 are ignored on decode.
-                _DvrError = iValue & 0x4000000;
+                _DvrError = value & 0x4000000;
                 _DvrError >>= 26;
                 if (_DvrError == 1)
                 {
@@ -267,17 +260,11 @@ namespace NetCommand
             {
                 _DvrError = 1;
             }
-            Int32 t = 0;
-            t = TransferPercent;
-            _isTransfer |= t;
-            t = Flag << 10;
-            _isTransfer |= t;
-            t = WifiSignal << 12;
-            _isTransfer |= t;
-            t = RemainCount << 15;
-            _isTransfer |= t;
-            t = _DvrError << 26;
-            _isTransfer |= t;
+            _isTransfer |= TransferPercent;
+            _isTransfer |= Flag << 10;
+            _isTransfer |= WifiSignal << 12;
+            _isTransfer |= RemainCount << 15;
+            _isTransfer |= _DvrError << 26;
         }
     }
 }
