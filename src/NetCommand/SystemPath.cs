@@ -36,14 +36,13 @@ namespace NetCommand
 
         public static string GetTempPath()
         {
-            string inipath = System.IO.Path.GetTempPath(); //预设路径
-            // The user-scope "temp" variable replaces the default read just above. GetTempPath is
-            // used only when that variable is unset. A set value gets a backslash appended, so a
-            // value that already ends in one gains a second.
-            inipath = System.Environment.GetEnvironmentVariable("temp", System.EnvironmentVariableTarget.User);
+            // Reads the user-scope "temp" variable. GetTempPath is used only when that variable is
+            // unset. A set value gets a backslash appended, so a value that already ends in one
+            // gains a second.
+            string inipath = System.Environment.GetEnvironmentVariable("temp", System.EnvironmentVariableTarget.User);
             if (inipath == null)
             {
-                inipath = System.IO.Path.GetTempPath();
+                inipath = System.IO.Path.GetTempPath(); //预设路径
             }
             else
             {
@@ -55,13 +54,12 @@ namespace NetCommand
 
         public static string GetStorePath()
         {
-            string inipath = System.IO.Path.GetTempPath(); //预设路径
             // Same rule as GetTempPath, but reads the user-scope "diskstore" variable and falls
             // back to the system temp path.
-            inipath = System.Environment.GetEnvironmentVariable("diskstore", System.EnvironmentVariableTarget.User);
+            string inipath = System.Environment.GetEnvironmentVariable("diskstore", System.EnvironmentVariableTarget.User);
             if (inipath == null)
             {
-                inipath = System.IO.Path.GetTempPath();
+                inipath = System.IO.Path.GetTempPath(); //预设路径
             }
             else
             {
@@ -76,9 +74,7 @@ namespace NetCommand
         /// </summary>
         public static string[] FlashStore()
         {
-            string[] s_FlashStore = null;
-
-            return s_FlashStore;
+            return null;
         }
     }
 }
